@@ -6,6 +6,7 @@ public partial class CarController {
 	public Transform wheelFL, wheelFR, wheelRL, wheelRR;
 	public int steer_max, motor_max, brake_max, steerSpeed;
 
-	private int speed, steer, forward, back, motor, brake;
+	private int speed;
+	private float steer, forward, back, motor, brake;
 	private bool brakeRelease, reverse;
 }

@@ -23,12 +23,12 @@ public partial class CarController : MonoBehaviour {
 		speed = (int)GetComponent<UnityEngine.Rigidbody>().velocity.sqrMagnitude;
 		
 		// Finds amount of steering
-		steer  = (int)Input.GetAxis("Horizontal");
+		steer  = Input.GetAxis("Horizontal");
 	
 		// Locks motor acceleration as a positive value since the script changes brakes and motors to forwards and back.
-		forward = (int)Mathf.Clamp(Input.GetAxis("Vertical"), 0, 1);
-		// The int cast keeps only a full pull; partial input truncates to 0.
-		back     = (int)(-1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0));
+		forward = Mathf.Clamp(Input.GetAxis("Vertical"), 0, 1);
+		// Pulling back is kept positive too; partial input gives partial torque.
+		back     = (-1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0));
 		
 		// if car has no drive input and is not moving brakes will reset
 		if(speed == 0 && forward == 0 && back == 0) brakeRelease = true; 	

@@ -45,15 +45,15 @@ public class CarControllerTests {
 	}
 
 	[Fact]
-	public void ForwardInputDrivesRearWheels() {
-		Step(0, 1);
-		AssertRear(40, 0);
+	public void PartialForwardInputDrivesRearWheelsInProportion() {
+		Step(0, 0.5f);
+		AssertRear(20, 0);
 	}
 
 	[Fact]
 	public void BackInputBrakesUntilReleasedAtStandstillThenReverses() {
-		Step(0, -1, 5);
-		AssertRear(0, 100);
+		Step(0, -0.5f, 5);
+		AssertRear(0, 50);
 		Step(0, -1);
 		AssertRear(0, 100);
 		Step(0, 0);
@@ -66,8 +66,8 @@ public class CarControllerTests {
 	[Fact]
 	public void SteeringTurnsToLimitAndReturnsToCentre() {
 		foreach (float input in new float[] { 1, -1 }) {
-			Step(input, 0);
-			AssertSteer(input * 0.4f);
+			Step(input / 2, 0);
+			AssertSteer(input * 0.2f);
 			for (int i = 0; i < 60; i++) Step(input, 0);
 			AssertSteer(input * 20);
 			Step(0, 0);
