@@ -11,7 +11,7 @@ public partial class CarController : MonoBehaviour {
 	}
 	
 	public virtual  void Start () {
-		GetComponent<UnityEngine.Rigidbody>().centerOfMass = new UnityEngine.Vector3(0, 0, 0);
+		GetComponent<Rigidbody>().centerOfMass = new Vector3(0, 0, 0);
 		}
 
 	
@@ -20,7 +20,7 @@ public partial class CarController : MonoBehaviour {
 		
 		// Squared speed truncated to int, so speed is 0 whenever true speed is below 1 unit per
 		// second.
-		speed = (int)GetComponent<UnityEngine.Rigidbody>().velocity.sqrMagnitude;
+		speed = (int)GetComponent<Rigidbody>().velocity.sqrMagnitude;
 		
 		// Finds amount of steering
 		steer  = Input.GetAxis("Horizontal");
@@ -95,8 +95,8 @@ public partial class CarController : MonoBehaviour {
 		frontWheel2.steerAngle = frontWheel1.steerAngle;
 
        // front wheels are assigned in unity to let the wheel hubs pivot the wheels steering  
-       wheelFL.localEulerAngles = new UnityEngine.Vector3(wheelFL.localEulerAngles.x, frontWheel1.steerAngle, wheelFL.localEulerAngles.z);
-       wheelFR.localEulerAngles = new UnityEngine.Vector3(wheelFR.localEulerAngles.x, frontWheel2.steerAngle, wheelFR.localEulerAngles.z);
+       wheelFL.localEulerAngles = new Vector3(wheelFL.localEulerAngles.x, frontWheel1.steerAngle, wheelFL.localEulerAngles.z);
+       wheelFR.localEulerAngles = new Vector3(wheelFR.localEulerAngles.x, frontWheel2.steerAngle, wheelFR.localEulerAngles.z);
        
        // rotates tires
        wheelFR.Rotate(rearWheel2.rpm * -6 * Time.deltaTime, 0, 0);
