@@ -28,7 +28,7 @@ public partial class CarController : MonoBehaviour {
 		// Locks motor acceleration as a positive value since the script changes brakes and motors to forwards and back.
 		forward = Mathf.Clamp(Input.GetAxis("Vertical"), 0, 1);
 		// Pulling back is kept positive too; partial input gives partial torque.
-		back     = (-1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0));
+		back     = -1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0);
 		
 		// if car has no drive input and is not moving brakes will reset
 		if(speed == 0 && forward == 0 && back == 0) brakeRelease = true; 	
